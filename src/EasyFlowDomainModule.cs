@@ -1,0 +1,5 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.EasyFlow;
+
+public class EasyFlowDomainModule : AbpModule;

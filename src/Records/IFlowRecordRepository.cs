@@ -1,0 +1,5 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.EasyFlow.Records;
+
+public interface IFlowRecordRepository : IRepository<FlowRecord, Guid>;
