@@ -17,15 +17,14 @@ public static class EasyFlowDbContextModelCreatingExtensions
             // The table name is prefix plus "FlowRecords", placed in the configured schema;
             // changing either renames the table and needs a migration.
             b.ToTable(EasyFlowDbProperties.DbTablePrefix + "FlowRecords", EasyFlowDbProperties.DbSchema);
-        // Maps ABP's standard base properties such as concurrency stamp and extra properties.
-        b.ConfigureByConvention();
+            // Maps ABP's standard base properties such as concurrency stamp and extra properties.
+            b.ConfigureByConvention();
         });
 
         builder.Entity<FlowRecordChecker>(b =>
         {
             b.ToTable(EasyFlowDbProperties.DbTablePrefix + "FlowRecordCheckers", EasyFlowDbProperties.DbSchema);
-        b.ConfigureByConvention();
+            b.ConfigureByConvention();
         });
-
     }
 }
